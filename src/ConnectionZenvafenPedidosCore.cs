@@ -1,0 +1,36 @@
+namespace ApiZenvafenPedido
+{
+    public class ConnectionZenvafenPedidosCore
+    {
+        private static ConnectionZenvafenPedidosCore instance;
+
+        public string UrlBase { get; set; }
+        public string UrlMesageiro { get; set; }
+        public string TokenZenvafenPedido { get; set; }
+
+        private ConnectionZenvafenPedidosCore()
+        {
+            UrlBase = "http://api.orders.example/wsccm_v2.php?token=";
+            UrlMesageiro = "https://api.orders.example/wsMensageiro.php?token=";
+            TokenZenvafenPedido = string.Empty;
+        }
+
+        public static ConnectionZenvafenPedidosCore singleton
+        {
+            get
+            {
+                if (instance == null)
+                    instance = new ConnectionZenvafenPedidosCore();
+
+                return instance;
+            }
+        }
+
+        public void resetConnection()
+        {
+            UrlBase = "http://api.orders.example/wsccm_v2.php?token=";
+            UrlMesageiro = "https://api.orders.example/wsMensageiro.php?token=";
+            TokenZenvafenPedido = string.Empty;
+        }
+    }
+}

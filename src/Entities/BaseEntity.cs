@@ -1,0 +1,9 @@
+namespace ApiZenvafenPedido.Entities
+{
+    public abstract class BaseEntity : ModelBaseZenvafenPedidos
+    {
+        protected BaseEntity()
+        {
+        }
+    }
+}

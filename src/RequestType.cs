@@ -1,0 +1,10 @@
+using ApiZenvafenPedido.Entities;
+
+namespace ApiZenvafenPedido
+{
+    public enum RequestType
+    {
+        Json,
+        Xml
+    }
+}
