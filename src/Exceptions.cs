@@ -19,6 +19,22 @@ namespace ApiZenvafenPedido
         }
     }
 
+    public class ApiRequestException : ApiException
+    {
+        public int StatusCode { get; private set; }
+
+        public ApiRequestException(int statusCode, ErrorResponse error)
+            : base(error.ErrorMessage)
+        {
+            StatusCode = statusCode;
+        }
+
+        public ApiRequestException(string message)
+            : base(message)
+        {
+        }
+    }
+
     public class ApiInvalidException : ApiException
     {
         public ApiInvalidException(ModelBaseZenvafenPedidos entity)

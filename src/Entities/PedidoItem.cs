@@ -56,6 +56,7 @@ namespace ApiZenvafenPedido.Entities
             get => CodPdv; set => CodPdv = value;
         }
 
+        [JsonIgnore]
         [XmlElement("descricao")]
         public string descricao
         {

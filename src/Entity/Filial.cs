@@ -1,0 +1,7 @@
+namespace Entity
+{
+    public class Filial
+    {
+        public int Codigo { get; set; }
+    }
+}
