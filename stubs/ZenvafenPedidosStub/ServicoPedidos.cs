@@ -95,20 +95,16 @@ namespace ZenvafenPedidosStub
                 return;
             }
 
-            XElement pedido = pedidos.Root.Elements("pedido").FirstOrDefault(p => (string)p.Element("nroPedido") == (q["import"] ?? q["pedido"]));
-
             switch (request.HttpMethod + " " + funcao)
             {
                 case "GET lista":
-                    var pendentes = pedidos.Root.Elements("pedido").Where(p => !importados.Contains((string)p.Element("nroPedido")));
-                    escrever(response, 200, new XElement("pedidos", pendentes).ToString(), "application/xml");
+                    escrever(response, 200, new XElement("pedidos", pendentes()).ToString(), "application/xml");
                     break;
 
                 case "GET activePing":
                 case "GET passivePing":
                     int codFilial = int.Parse(q["codFilial"]);
-                    int aguardando = pedidos.Root.Elements("pedido").Count(p => (int)p.Element("CodigoFilial") == codFilial
-                        && !importados.Contains((string)p.Element("nroPedido")));
+                    int aguardando = pendentes().Count(p => (int)p.Element("CodigoFilial") == codFilial);
                     escrever(response, 200, JsonSerializer.Serialize(new
                     {
                         funcao,
@@ -122,6 +118,7 @@ namespace ZenvafenPedidosStub
                 case "POST aceitarPedido":
                 case "POST recusarPedido":
                 case "POST updateStatus":
+                    XElement pedido = pedidos.Root.Elements("pedido").FirstOrDefault(p => (string)p.Element("nroPedido") == (q["import"] ?? q["pedido"]));
                     if (pedido == null)
                     {
                         escrever(response, 404, erroJson("Pedido não encontrado."), "application/json");
@@ -140,6 +137,7 @@ namespace ZenvafenPedidosStub
         {
             string nroPedido = (string)pedido.Element("nroPedido");
             string texto;
+            string corpo = null;
 
             if (funcao == "import")
             {
@@ -156,13 +154,16 @@ namespace ZenvafenPedidosStub
                 string status = funcao == "aceitarPedido" ? "ACEITO" : "RECUSADO";
                 pedido.SetElementValue("StatusPedido", status);
                 texto = $"Pedido {nroPedido}: {status}.";
-                escrever(response, 200, JsonSerializer.Serialize(new { funcao, pedido = int.Parse(nroPedido), msg = texto, resultado = status }), "application/json");
-                Console.WriteLine(texto);
-                return;
+                corpo = JsonSerializer.Serialize(new { funcao, pedido = int.Parse(nroPedido), msg = texto, resultado = status });
             }
 
             Console.WriteLine(texto);
-            escrever(response, 200, texto, "text/plain");
+            escrever(response, 200, corpo ?? texto, corpo == null ? "text/plain" : "application/json");
+        }
+
+        private IEnumerable<XElement> pendentes()
+        {
+            return pedidos.Root.Elements("pedido").Where(p => !importados.Contains((string)p.Element("nroPedido")));
         }
 
         private static string erroJson(string mensagem)
