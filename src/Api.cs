@@ -47,7 +47,7 @@ namespace ApiZenvafenPedido
             {
                 HttpContent httpContent = new StringContent("");
 
-                HttpClient client = createHttpClient();
+                using HttpClient client = createHttpClient();
 
                 using (HttpResponseMessage response = client.GetAsync(requestUri.ToString()).Result)
                 {
@@ -75,7 +75,7 @@ namespace ApiZenvafenPedido
             {
                 HttpContent httpContent = new StringContent("");
 
-                HttpClient client = createHttpClient();
+                using HttpClient client = createHttpClient();
 
                 using (HttpResponseMessage response = client.GetAsync(requestUri.ToString()).Result)
                 {
@@ -103,7 +103,7 @@ namespace ApiZenvafenPedido
             {
                 HttpContent httpContent = new StringContent("");
 
-                HttpClient client = createHttpClient();
+                using HttpClient client = createHttpClient();
 
                 using (HttpResponseMessage response = client.PostAsync(requestUri.ToString(), httpContent).Result)
                 {
@@ -128,7 +128,7 @@ namespace ApiZenvafenPedido
             {
                 HttpContent httpContent = new StringContent("");
 
-                HttpClient client = createHttpClient();
+                using HttpClient client = createHttpClient();
 
                 using (HttpResponseMessage response = client.PostAsync(requestUri.ToString(), httpContent).Result)
                 {

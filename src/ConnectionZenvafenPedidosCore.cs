@@ -10,7 +10,7 @@ namespace ApiZenvafenPedido
 
         private ConnectionZenvafenPedidosCore()
         {
-            UrlBase = "http://api.orders.example/wsccm_v2.php?token=";
+            UrlBase = "https://api.orders.example/wsccm_v2.php?token=";
             UrlMesageiro = "https://api.orders.example/wsMensageiro.php?token=";
             TokenZenvafenPedido = string.Empty;
         }
@@ -28,7 +28,7 @@ namespace ApiZenvafenPedido
 
         public void resetConnection()
         {
-            UrlBase = "http://api.orders.example/wsccm_v2.php?token=";
+            UrlBase = "https://api.orders.example/wsccm_v2.php?token=";
             UrlMesageiro = "https://api.orders.example/wsMensageiro.php?token=";
             TokenZenvafenPedido = string.Empty;
         }

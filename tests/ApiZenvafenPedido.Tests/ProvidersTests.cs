@@ -53,6 +53,12 @@ namespace ApiZenvafenPedido.Tests
             Assert.Equal(46.00m, pedidos[0].itens[0].ValorUnitarioMaisAdicionais);
             Assert.Equal("Refrigerante 350ml", pedidos[0].brindes[0].Descricao);
             Assert.Equal(59.00m, pedidos[0].getValorTotal());
+
+            // The request's connection is closed once it is answered, and the service's own address is https.
+            int porta = new Uri(ConnectionZenvafenPedidosCore.singleton.UrlBase).Port;
+            Assert.DoesNotContain(System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(), c => c.RemoteEndPoint.Port == porta && c.State == System.Net.NetworkInformation.TcpState.Established);
+            ConnectionZenvafenPedidosCore.singleton.resetConnection();
+            Assert.StartsWith("https://", new PedidoProvider().getUrl());
         }
 
         [Fact]
