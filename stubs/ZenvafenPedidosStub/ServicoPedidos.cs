@@ -17,7 +17,6 @@ namespace ZenvafenPedidosStub
         private readonly string token;
         private readonly XDocument pedidos;
         private readonly HashSet<string> importados = new HashSet<string>();
-        private readonly Dictionary<string, List<string>> mensagens = new Dictionary<string, List<string>>();
 
         public ServicoPedidos(int porta, string token, string arquivoPedidos)
         {
@@ -87,9 +86,6 @@ namespace ZenvafenPedidosStub
             if (caminho == "/wsMensageiro.php")
             {
                 string texto = Encoding.UTF8.GetString(Convert.FromBase64String(q["msg"]));
-                if (!mensagens.ContainsKey(q["codCliente"]))
-                    mensagens[q["codCliente"]] = new List<string>();
-                mensagens[q["codCliente"]].Add(texto);
                 Console.WriteLine($"Mensagem da filial {q["codFilial"]} ao cliente {q["codCliente"]}: {texto}");
                 escrever(response, 200, JsonSerializer.Serialize(new { status = "OK", msg = texto }), "application/json");
                 return;
