@@ -45,8 +45,6 @@ namespace ApiZenvafenPedido
         {
             try
             {
-                HttpContent httpContent = new StringContent("");
-
                 using HttpClient client = createHttpClient();
 
                 using (HttpResponseMessage response = client.GetAsync(requestUri.ToString()).Result)
@@ -73,8 +71,6 @@ namespace ApiZenvafenPedido
         {
             try
             {
-                HttpContent httpContent = new StringContent("");
-
                 using HttpClient client = createHttpClient();
 
                 using (HttpResponseMessage response = client.GetAsync(requestUri.ToString()).Result)
@@ -164,9 +160,9 @@ namespace ApiZenvafenPedido
             requestUri.Append("?" + parameter + "=" + value);
         }
 
-        public static void adduri(StringBuilder requesturi, string parameter, string value)
+        public static void adduri(StringBuilder requestUri, string parameter, string value)
         {
-            requesturi.Append("&" + parameter + "=" + value);
+            requestUri.Append("&" + parameter + "=" + value);
         }
     }
 }
