@@ -1,6 +1,5 @@
 namespace ApiZenvafenPedido
 {
-    using ApiZenvafenPedido;
     using ApiZenvafenPedido.Models;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
@@ -33,7 +32,6 @@ namespace ApiZenvafenPedido
             JsonSerializerSettings serializer = new JsonSerializerSettings();
             serializer.MissingMemberHandling = MissingMemberHandling.Ignore;
             serializer.NullValueHandling = NullValueHandling.Ignore;
-            serializer.MissingMemberHandling = MissingMemberHandling.Ignore;
             serializer.TypeNameHandling = TypeNameHandling.Auto;
             serializer.ContractResolver = new CamelCasePropertyNamesContractResolver();
 
@@ -70,7 +68,6 @@ namespace ApiZenvafenPedido
         {
             try
             {
-                string jsonObjectTemporario = jsonObject;
                 JsonSerializerSettings serializer = new JsonSerializerSettings();
                 serializer.TypeNameHandling = TypeNameHandling.None;
                 serializer.ContractResolver = new CamelCasePropertyNamesContractResolver();
@@ -78,7 +75,7 @@ namespace ApiZenvafenPedido
                 serializer.NullValueHandling = NullValueHandling.Ignore;
                 serializer.MissingMemberHandling = MissingMemberHandling.Ignore;
                 serializer.DefaultValueHandling = DefaultValueHandling.Ignore;
-                return JsonConvert.DeserializeObject<List<T>>(jsonObjectTemporario, serializer);
+                return JsonConvert.DeserializeObject<List<T>>(jsonObject, serializer);
 
             }
             catch (Exception e)
@@ -157,9 +154,8 @@ namespace ApiZenvafenPedido
     {
         public override void WriteJson(JsonWriter writer, Object value, JsonSerializer serializer)
         {
-            if (value is DateTime)
+            if (value is DateTime date)
             {
-                DateTime date = (DateTime)value;
                 writer.WriteValue(string.Format("{0:yyyy-MM-dd}", date));
             }
             else
@@ -170,9 +166,8 @@ namespace ApiZenvafenPedido
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            var x = (string)reader.Value;
-            var data = DateTime.ParseExact(x, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            return data;
+            var valor = (string)reader.Value;
+            return DateTime.ParseExact(valor, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         public override bool CanConvert(Type objectType)
