@@ -1,5 +1,3 @@
-using ApiZenvafenPedido.Entities;
-
 namespace ApiZenvafenPedido
 {
     public enum RequestType

@@ -1,7 +1,6 @@
 namespace ApiZenvafenPedido.Entities
 {
     using Newtonsoft.Json;
-    using Util.Extensions;
     using System;
     using System.Collections.Generic;
     using System.Linq;

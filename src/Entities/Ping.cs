@@ -1,5 +1,3 @@
-using ApiZenvafenPedido.Entities;
-using Newtonsoft.Json;
 using System;
 using Util.Extensions;
 

@@ -8,7 +8,7 @@ namespace ApiZenvafenPedido.Providers
     {
         public MensageiroResponse send(int filial, int codigoClientePedido, string msg)
         {
-            byte[] utf8Bytes = System.Text.Encoding.UTF8.GetBytes(msg);
+            byte[] utf8Bytes = Encoding.UTF8.GetBytes(msg);
             string msgMensageiro = Convert.ToBase64String(utf8Bytes);
 
             StringBuilder requestUri = new StringBuilder($"{ConnectionZenvafenPedidosCore.singleton.UrlMesageiro}{ConnectionZenvafenPedidosCore.singleton.TokenZenvafenPedido}");

@@ -9,7 +9,7 @@ namespace ApiZenvafenPedido.Providers
         {
             StringBuilder requestUri = new StringBuilder(getUrl());
 
-            adduri(requestUri, "funcao", StatusAcompanhamento.funcao.ToString());
+            adduri(requestUri, "funcao", StatusAcompanhamento.funcao);
             adduri(requestUri, "pedido", acompanhamento.pedido.ToString());
             adduri(requestUri, "valor", acompanhamento.valor.ToString());
 
